@@ -341,7 +341,7 @@ namespace ダンおにスコア視覚化
             {
                 if (await webView1.ExecuteScriptAsync(@"document.getElementById('dos')") == "null")
                 {
-                    if (await webView1.ExecuteScriptAsync(@"document.getElementsByName('externamDos')") == "null")
+                    if (await webView1.ExecuteScriptAsync(@"document.getElementsByName('externamDos')[0]") == "null")
                     {
                         lblTitle.Text = "非ダンおにページ";
                         return;
@@ -1196,7 +1196,7 @@ namespace ダンおにスコア視覚化
                     }
                     else if (temp_resultMusicLength_fadeFrame != "")
                     {
-                        result_fadeFrameone[0] = temp_resultMusicLength_fadeFrame;
+                        result_fadeFrameone = Enumerable.Repeat(temp_resultMusicLength_fadeFrame, result_dif.Length).ToArray();
                     }
                     else
                     {
@@ -1204,7 +1204,7 @@ namespace ダンおにスコア視覚化
                     }
                     for (int i = 0; i < result_fadeFrameone.Length; i++)
                     {
-                        if (temp_resultMusicLength_fadeFrame.IndexOf(",") != -1)
+                        if (result_fadeFrameone[i] != null && result_fadeFrameone[i].IndexOf(",") != -1)
                         {
                             // A fade value like "60,360" splits into fade start 60 and fade length
                             // 360. Without a comma, the fade length defaults to 420 frames.
@@ -1221,7 +1221,7 @@ namespace ダンおにスコア視覚化
                     {
                         if (temp_resultMusicLength_fadeFrame.IndexOf("$") == -1)
                         {
-                            result_fadeFrameone[i] = result_fadeFrameone[0];
+                            result_fadeFrameone[i] = ConvertTimerToFrame(result_fadeFrameone[0]);
                         }
                         else if (result_fadeFrameone[i] == null || result_fadeFrameone[i] == "")
                         {
@@ -1250,11 +1250,11 @@ namespace ダンおにスコア視覚化
                 }
                 for (int i = 0; i < result_totalFrame.Length; i++)
                 {
-                    // With neither end nor fade known, end is set to 99999, which elsewhere marks
-                    // a length to be learned from the first finished play.
+                    // With neither end nor fade known, end is set to start + 99999, so the length is
+                    // 99999, which elsewhere marks a length to be learned from the first finished play.
                     if (result_fadeFrameone[i] == "undef" && result_endFrame[i] == "undef")
                     {
-                        result_endFrame[i] = "99999";
+                        result_endFrame[i] = (99999 + Convert.ToInt32(result_startFrame[i])).ToString();
                     }
 
                     if (result_endFrame[i] == "unset" | result_endFrame[i] == "undef")
