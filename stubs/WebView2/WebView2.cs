@@ -160,7 +160,6 @@ namespace Microsoft.Web.WebView2.Core
 
         void OnEvent(string method, JObject p)
         {
-            if (Environment.GetEnvironmentVariable("DBG") != null && method.StartsWith("Page.frame")) Console.WriteLine("EV " + method + " " + p.ToString(Formatting.None));
             if (method == "Page.frameStartedLoading" && (string)p["frameId"] == mainFrameId)
             {
                 failed = true;
