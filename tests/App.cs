@@ -43,9 +43,13 @@ namespace ScoreVisualizer.Tests
             return queue;
         }
 
-        public App(string folder = null)
+        /// <summary>
+        /// Starts the form in the folder (a new one by default), after writing the given mydata.xml.
+        /// </summary>
+        public App(string folder = null, string mydata = null)
         {
             Folder = folder ?? Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "sv-" + Guid.NewGuid().ToString("N"))).FullName;
+            if (mydata != null) File.WriteAllText(Path.Combine(Folder, "mydata.xml"), mydata);
             Environment.CurrentDirectory = Folder;
             var created = new ManualResetEventSlim();
             closed = new ManualResetEventSlim();
@@ -103,9 +107,16 @@ namespace ScoreVisualizer.Tests
             // Empties a test page first, so that ticks still in flight read nothing from its screen.
             Screen("");
             Thread.Sleep(100);
+            Navigated(url, () => { Ui(() => Get<TextBox>("txtUrl").Text = url); Click("btnOpenlink"); });
+        }
+
+        /// <summary>
+        /// Does what a user does, and waits until the form has handled the completed load of the URL.
+        /// </summary>
+        public void Navigated(string url, Action action)
+        {
             int before = completions;
-            Ui(() => Get<TextBox>("txtUrl").Text = url);
-            Click("btnOpenlink");
+            action();
             Until(() => completions > before && Web.CoreWebView2.Source == url);
         }
 
