@@ -107,8 +107,12 @@ namespace Microsoft.Web.WebView2.Core
             return 1;
         }
 
+        /// <summary>
+        /// Asks chromium to shut down, and leaves the socket.
+        /// </summary>
         internal void Close()
         {
+            try { Call("Browser.close", null).Wait(3000); } catch (AggregateException) { }
             socket.Abort();
         }
 
@@ -282,7 +286,7 @@ namespace Microsoft.Web.WebView2.WinForms
             if (disposing && chromium != null)
             {
                 CoreWebView2?.Close();
-                try { chromium.Kill(); chromium.WaitForExit(5000); } catch (Exception) { }
+                try { if (!chromium.WaitForExit(5000)) chromium.Kill(); } catch (Exception) { }
                 try { Directory.Delete(profileFolder, true); } catch (Exception) { }
                 chromium = null;
             }
