@@ -146,6 +146,7 @@ namespace ScoreVisualizer.Tests
                 app.Screen(Play(200, ii: 3));
                 app.Until(() => app.Text("lblCurrentScore") == "6" && app.Text("lblVsMybest") == "3");
                 Assert.Equal(Color.Red, app.Ui(() => app.Get<Label>("lblVsMybest").ForeColor));
+                Assert.Equal(Color.FromArgb(13, 60, 43).ToArgb(), app.Ui(() => ((Bitmap)app.Get<PictureBox>("picBar_mybest").Image).GetPixel(5, 499).ToArgb()));
                 app.Screen(ResultOf(Play(200, ii: 3)));
                 app.Until(() => app.Text("lblTitle") == "RESULT");
 
