@@ -89,8 +89,8 @@ namespace ScoreVisualizer.Tests
             using (var app = new App())
             {
                 Register(app, Pages.Game("/edit.html", Chart));
-                app.Screen(Settings("7 key / Hard"));
-                app.Until(() => app.Text("txtMusicFrames") == "5830");
+                ChooseDifficulty(app, "7 key / Hard");
+                Assert.Equal("5830", app.Text("txtMusicFrames"));
                 foreach (var (button, box, value, element) in new[] { ("btnEditMusicLength", "txtMusicFrames", "5900", "musicLength"), ("btnEditNotes", "txtNotes", "6+1", "notes") })
                 {
                     app.Click(button);

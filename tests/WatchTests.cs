@@ -50,6 +50,15 @@ namespace ScoreVisualizer.Tests
             app.Until(() => app.Text("lblFrame") == frame.ToString());
         }
 
+        /// <summary>
+        /// Shows the settings screen with the difficulty, and waits until the form has loaded it.
+        /// </summary>
+        public static void ChooseDifficulty(App app, string difficulty, string autoplay = "OFF")
+        {
+            app.Screen(Settings(difficulty, autoplay));
+            app.Until(() => app.Text("txtSelectedDifficulty") == difficulty);
+        }
+
         public static XElement Section(App app, int content, int section) =>
             XElement.Parse(app.Xml("mydata.xml")).Elements("content").Single(c => c.Attribute("id").Value == content.ToString())
                 .Elements("section").Single(s => s.Attribute("id").Value == section.ToString());
@@ -85,8 +94,7 @@ namespace ScoreVisualizer.Tests
             using (var app = new App())
             {
                 Register(app, Pages.Game("/settings.html", Chart));
-                app.Screen(Settings("7 key / Hard"));
-                app.Until(() => app.Text("txtSelectedDifficulty") == "7 key / Hard");
+                ChooseDifficulty(app, "7 key / Hard");
                 Assert.Equal(new[] { "5830", "4+1", "-1\r\n--" }, new[] { app.Text("txtMusicFrames"), app.Text("txtNotes"), app.Text("lblHighScore") });
 
                 app.Screen(Settings("9 key / Other"));
@@ -101,8 +109,7 @@ namespace ScoreVisualizer.Tests
             using (var app = new App())
             {
                 Register(app, Pages.Game("/play.html", Chart));
-                app.Screen(Settings("7 key / Normal"));
-                app.Until(() => app.Text("txtSelectedDifficulty") == "7 key / Normal");
+                ChooseDifficulty(app, "7 key / Normal");
                 app.Ui(() => app.Get<CheckBox>("chkGroupboxVisible").Checked = true);
                 app.Screen(Play(3));
                 app.Until(() => app.Text("lblMaxScore") == "/14");
@@ -129,8 +136,7 @@ namespace ScoreVisualizer.Tests
             using (var app = new App())
             {
                 Register(app, Pages.Game("/result.html", Chart));
-                app.Screen(Settings("7 key / Normal"));
-                app.Until(() => app.Text("txtSelectedDifficulty") == "7 key / Normal");
+                ChooseDifficulty(app, "7 key / Normal");
                 app.Screen(Play(3));
                 app.Until(() => app.Text("lblMaxScore") == "/14");
                 Frame(app, 120);
@@ -150,8 +156,7 @@ namespace ScoreVisualizer.Tests
                 app.Screen(ResultOf(Play(200, ii: 3)));
                 app.Until(() => app.Text("lblTitle") == "RESULT");
 
-                app.Screen(Settings("7 key / Hard", autoplay: "ON"));
-                app.Until(() => app.Text("txtSelectedDifficulty") == "7 key / Hard");
+                ChooseDifficulty(app, "7 key / Hard", autoplay: "ON");
                 string notRecorded = "<div id=\"lnkAutoPlay\">ON</div><div id=\"lnkFadein\">0%</div>";
                 app.Screen(Play(3) + notRecorded);
                 app.Until(() => app.Text("lblMaxScore") == "/10");
@@ -209,8 +214,7 @@ namespace ScoreVisualizer.Tests
                 string head = "<script src=\"danoni_setting.js\"></script>";
                 Register(app, Pages.Game("/frz.html", Chart, head));
                 Assert.Equal("true", Section(app, 1, 1).Element("frzStartjdgUse").Value);
-                app.Screen(Settings("7 key / Normal"));
-                app.Until(() => app.Text("txtSelectedDifficulty") == "7 key / Normal");
+                ChooseDifficulty(app, "7 key / Normal");
                 app.Screen(Play(3));
                 app.Until(() => app.Text("lblMaxScore") == "/18");
 
