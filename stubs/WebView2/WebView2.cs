@@ -97,14 +97,17 @@ namespace Microsoft.Web.WebView2.Core
             return (string)answer.SelectToken("result.result.value") ?? "null";
         }
 
-        internal int HistoryStep(int step, bool go)
+        /// <summary>
+        /// Tells whether the history has an entry that many steps away, and goes there when asked.
+        /// </summary>
+        internal bool HistoryStep(int step, bool go)
         {
             JObject history = Call("Page.getNavigationHistory", null).Result;
             int index = (int)history["result"]["currentIndex"] + step;
             JArray entries = (JArray)history["result"]["entries"];
-            if (index < 0 || index >= entries.Count) return 0;
+            if (index < 0 || index >= entries.Count) return false;
             if (go) _ = Call("Page.navigateToHistoryEntry", new { entryId = (int)entries[index]["id"] });
-            return 1;
+            return true;
         }
 
         /// <summary>
@@ -270,8 +273,8 @@ namespace Microsoft.Web.WebView2.WinForms
 
         public Task<string> ExecuteScriptAsync(string javaScript) => CoreWebView2.ExecuteScriptAsync(javaScript);
 
-        public bool CanGoBack => CoreWebView2 != null && CoreWebView2.HistoryStep(-1, false) == 1;
-        public bool CanGoForward => CoreWebView2 != null && CoreWebView2.HistoryStep(1, false) == 1;
+        public bool CanGoBack => CoreWebView2 != null && CoreWebView2.HistoryStep(-1, false);
+        public bool CanGoForward => CoreWebView2 != null && CoreWebView2.HistoryStep(1, false);
         public void GoBack() => CoreWebView2.HistoryStep(-1, true);
         public void GoForward() => CoreWebView2.HistoryStep(1, true);
 
