@@ -1319,9 +1319,9 @@ namespace ダンおにスコア視覚化
                         int m_index = m.Index;
                         string m_value = m.Value;
                         // A lane's note count is its commas + 1. For example,
-                        // "left_data=100,200,300|" counts 3. A lane with no comma adds nothing.
+                        // "left_data=100,200,300|" counts 3. An empty lane ("up_data=|") adds nothing.
                         int CountOfReturnValue = CountOf(m_value, ",");
-                        if (CountOfReturnValue >= 1){
+                        if (Regex.IsMatch(m_value, "_data=[0-9]")){
                             temp_notes_nor = temp_notes_nor + CountOfReturnValue + 1;
                             Console.WriteLine(m_index.ToString() + ",normal notes:" + temp_notes_nor.ToString() + ", " + m_value);
                         }

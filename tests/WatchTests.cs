@@ -13,7 +13,7 @@ namespace ScoreVisualizer.Tests
     public class WatchTests
     {
         public const string Chart = "&musicTitle=Test Song,Test Artist&difData=7,Normal,3$7,Hard::5,5&startFrame=200&endFrame=6200$1:40.30"
-            + "&left_data=100,200,300&down_data=400,500&frzLeft_data=600,660,700,760&left2_data=100,200,300,400&frzLeft2_data=500,560&";
+            + "&left_data=100,200,300&down_data=400,500&frzLeft_data=600,660,700,760&left2_data=100,200,300&up2_data=400&right2_data=&frzLeft2_data=500,560&";
         public const string Title = "<div id=\"lblTitle\">DANCING☆ONIGIRI</div>";
 
         /// <summary>
