@@ -17,8 +17,8 @@ using ダンおにスコア視覚化;
 namespace ScoreVisualizer.Tests
 {
     /// <summary>
-    /// The real Form1, run as Program.Main runs it: on an STA thread with its own message loop, in an
-    /// empty working folder. The test thread drives it through its controls, found by Name.
+    /// The real Form1, shown on an STA thread with a message loop, in an empty working folder. The test
+    /// thread drives it through its controls, found by Name.
     /// </summary>
     public sealed class App : IDisposable
     {
@@ -29,18 +29,19 @@ namespace ScoreVisualizer.Tests
         int completions;
 
         /// <summary>
-        /// One STA thread runs every form in turn: Mono's WinForms posts async continuations to the
-        /// thread that made its first control.
+        /// One STA thread runs one message loop for the whole run, and every form in turn inside it: Mono's
+        /// WinForms posts async continuations to the thread that made its first control, and its
+        /// Application.Run(form) can miss the quit of a form closed through Invoke.
         /// </summary>
-        static readonly BlockingCollection<Action> starts = StartUiThread();
+        static readonly Control ui = StartUiThread();
 
-        static BlockingCollection<Action> StartUiThread()
+        static Control StartUiThread()
         {
-            var queue = new BlockingCollection<Action>();
-            var ui = new Thread(() => { foreach (Action start in queue.GetConsumingEnumerable()) start(); }) { IsBackground = true };
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.Start();
-            return queue;
+            var made = new BlockingCollection<Control>();
+            var thread = new Thread(() => { var marshal = new Control(); _ = marshal.Handle; made.Add(marshal); Application.Run(); }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            return made.Take();
         }
 
         /// <summary>
@@ -51,10 +52,8 @@ namespace ScoreVisualizer.Tests
             Folder = folder ?? Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "sv-" + Guid.NewGuid().ToString("N"))).FullName;
             if (mydata != null) File.WriteAllText(Path.Combine(Folder, "mydata.xml"), mydata);
             Environment.CurrentDirectory = Folder;
-            var created = new ManualResetEventSlim();
             closed = new ManualResetEventSlim();
-            starts.Add(() => { Form = new Form1(); created.Set(); Application.Run(Form); closed.Set(); });
-            created.Wait();
+            ui.Invoke((Action)(() => { Form = new Form1(); Form.FormClosed += (s, e) => closed.Set(); Form.Show(); }));
             Until(() => Web.CoreWebView2 != null && Text("btnSearch") == "監視中...", 60000);
             Ui(() => Web.CoreWebView2.NavigationCompleted += (s, e) => completions++);
             Until(() => Web.CoreWebView2.Source == Portal);
@@ -147,7 +146,7 @@ namespace ScoreVisualizer.Tests
         public void Dispose()
         {
             try { Ui(() => Form.Close()); } catch (Exception) { }
-            closed.Wait(30000);
+            if (!closed.Wait(30000)) throw new TimeoutException("the form did not close in time");
         }
     }
 
