@@ -101,6 +101,7 @@ namespace ダンおにスコア視覚化
             if (!WebViewIsInstalled()){
                 MessageBox.Show("WebView2ランタイムがインストールされていません。\r\nreadme内にダウンロードリンクが記載されていますのでインストールしてから起動して下さい。");
                 Close();
+                return;
             }
             // CoreWebView2 does not exist until this await finishes. The button clicks and handler
             // hookups below depend on it.
@@ -198,12 +199,12 @@ namespace ダンおにスコア視覚化
 
         bool WebViewIsInstalled()
         {
-            // Any subkey under EdgeUpdate Clients in the 32-bit registry view is taken to mean the
-            // runtime is installed.
-            var rv = "SOFTWARE\\WOW6432Node\\Microsoft\\EdgeUpdate\\Clients";
+            // The runtime's own client key under EdgeUpdate Clients in the 32-bit registry view,
+            // with a version (pv) that is set and not 0.0.0.0, means the runtime is installed.
+            var rv = "SOFTWARE\\WOW6432Node\\Microsoft\\EdgeUpdate\\Clients\\{F3017226-FE2A-4295-8BDF-00C3A9A7E4C5}";
             using (var k = Registry.LocalMachine.OpenSubKey(rv))
             {
-                if (k != null && k.GetSubKeyNames().Any())
+                if (k != null && !new[] { null, "", "0.0.0.0" }.Contains(k.GetValue("pv") as string))
                 {
                     return true;
                 }
@@ -481,6 +482,7 @@ namespace ダンおにスコア視覚化
                             MessageBox.Show("作品内の難易度表記と譜面情報に記載されている難易度が一致していません。\r\nmydata.xmlファイルを開き、該当部分の修正をした後に監視を始めて下さい。");
                             btnSearch.Text = "監視開始";
                             timer1.Stop();
+                            return;
                         }
 
                         g_selecteddif_totalframe = Convert.ToInt32(g_xml_my_musiclength[temp_index]);
@@ -764,6 +766,8 @@ namespace ダンおにスコア視覚化
                         }
                         picBar.Refresh();
                         temp_g_bar.Dispose();
+                        temp_sb_nospeed.Dispose();
+                        temp_sb_hospeed.Dispose();
 
                         if ((temp_currentgraph_height - lastrate) >= 1)
                         {
@@ -799,6 +803,7 @@ namespace ダンおにスコア視覚化
                             }
                             picBar_mybest.Refresh();
                             temp_g_bar_mybest.Dispose();
+                            temp_sb_mybest.Dispose();
 
                             if ((temp_currentgraph_height_mybest - lastrate_mybest) >= 1)
                             {
@@ -821,6 +826,7 @@ namespace ダンおにスコア視覚化
                         }
                         picBar_target.Refresh();
                         temp_g_bar_target.Dispose();
+                        temp_sb_target.Dispose();
 
                         if ((temp_currentgraph_height_target - lastrate_target) >= 1)
                         {
@@ -1362,6 +1368,8 @@ namespace ダンおにスコア視覚化
             {
                 Console.WriteLine(catch1.Message + "\r\n" + catch1.StackTrace + "\r\n");
                 txtLog.AppendText(catch1.Message + "\r\n" + catch1.StackTrace + "\r\n");
+                // No chart data: addDatatoXML then registers nothing.
+                g_data_dif_forexport = null;
             }
         }
         /// <summary>
@@ -1463,6 +1471,10 @@ namespace ダンおにスコア視覚化
                 return;
             }
             await getDanOniInfo();
+            if (g_data_dif_forexport == null)
+            {
+                return;
+            }
             XElement element = new XElement("content");
             g_my_xml.Add(element);
             // The id is count + 1, which keeps ids equal to file position, as the url_index + 1
@@ -1565,7 +1577,8 @@ namespace ダンおにスコア視覚化
 
             decimal temp_second;
             decimal temp_framecount;
-            string[] temp_mainarray = target.Split(new char[] { ':' });
+            // Without ':' the value is "ss.ff", read as "0:ss.ff".
+            string[] temp_mainarray = (target.IndexOf(':') == -1 ? "0:" + target : target).Split(new char[] { ':' });
             if (temp_mainarray[1].IndexOf('.') != -1)
             {
                 string[] temp_subarray = temp_mainarray[1].Split(new char[] { '.' });

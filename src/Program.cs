@@ -13,7 +13,13 @@ namespace ダンおにスコア視覚化
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new Form1());
+            Form1 form = new Form1();
+            // Without the browser runtime the form closes itself in its constructor, and the
+            // program ends.
+            if (!form.IsDisposed)
+            {
+                Application.Run(form);
+            }
         }
     }
 }

@@ -83,6 +83,14 @@ namespace ScoreVisualizer.Tests
                 Register(app, url + "?scoreId=4");
                 Assert.Single(XElement.Parse(app.Xml("mydata.xml")).Elements("content"));
 
+                // A chart whose data cannot be read is not registered, and the next one still is.
+                string log = app.Text("txtLog");
+                app.Open(Pages.Game("/untitled.html", Chart.Replace("musicTitle=", "title=")));
+                app.Screen(Title);
+                app.Until(() => app.Text("txtLog").Length > log.Length);
+                Register(app, Pages.Game("/next.html", Chart.Replace("Test Song", "Next Song")), "Next Song");
+                Assert.Equal(new[] { "Test Song", "Next Song" }, XElement.Parse(app.Xml("mydata.xml")).Elements("content").Select(c => c.Element("title").Value));
+
                 app.Open(Pages.Serve("/plain.html", "<html><body>plain</body></html>"));
                 app.Until(() => app.Text("lblTitle") == "非ダンおにページ");
             }
@@ -194,7 +202,7 @@ namespace ScoreVisualizer.Tests
         {
             using (var app = new App())
             {
-                string perDifficulty = "&musicTitle=Lengths&difData=7,A,1$7,B,1$7,C,1$7,D,1$7,E,1&startFrame=200$0$1:00$100$50&endFrame=6200$2:00$$$9000"
+                string perDifficulty = "&musicTitle=Lengths&difData=7,A,1$7,B,1$7,C,1$7,D,1$7,E,1&startFrame=3.20$0$1:00$100$50&endFrame=6200$2:00$$$9000"
                     + "&fadeFrame=$$1:30.15$$5000,300&left_data=1,2&left2_data=1,2&left3_data=1,2&left4_data=1,2&left5_data=1,2&";
                 Register(app, Pages.Game("/lengths.html", perDifficulty), "Lengths");
                 Assert.Equal(new[] { "6000", "7200", "2235", "99999", "5250" }, Enumerable.Range(1, 5).Select(i => Section(app, 1, i).Element("musicLength").Value));
