@@ -73,7 +73,7 @@ namespace ダンおにスコア視覚化
             this.label19 = new System.Windows.Forms.Label();
             this.txtSelectedDifficulty = new System.Windows.Forms.TextBox();
             this.btnWebForward = new System.Windows.Forms.Button();
-            this.cmbMusiciList = new System.Windows.Forms.ComboBox();
+            this.cmbMusicList = new System.Windows.Forms.ComboBox();
             this.btnWebBack = new System.Windows.Forms.Button();
             this.btnNavigateNanido = new System.Windows.Forms.Button();
             this.btnNavigateGoogle = new System.Windows.Forms.Button();
@@ -443,7 +443,7 @@ namespace ダンおにスコア視覚化
             // 
             this.grpWebView.Controls.Add(this.panel1);
             this.grpWebView.Controls.Add(this.btnWebForward);
-            this.grpWebView.Controls.Add(this.cmbMusiciList);
+            this.grpWebView.Controls.Add(this.cmbMusicList);
             this.grpWebView.Controls.Add(this.btnWebBack);
             this.grpWebView.Controls.Add(this.btnNavigateNanido);
             this.grpWebView.Controls.Add(this.btnNavigateGoogle);
@@ -658,24 +658,24 @@ namespace ダンおにスコア視覚化
             this.btnWebForward.UseVisualStyleBackColor = true;
             this.btnWebForward.Click += new System.EventHandler(this.btnWebForward_Click);
             // 
-            // cmbMusiciList
+            // cmbMusicList
             // 
-            this.cmbMusiciList.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(10)))), ((int)(((byte)(10)))), ((int)(((byte)(10)))));
-            this.cmbMusiciList.DropDownHeight = 200;
-            this.cmbMusiciList.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cmbMusiciList.DropDownWidth = 900;
-            this.cmbMusiciList.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.cmbMusiciList.Font = new System.Drawing.Font("Meiryo UI", 16F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
-            this.cmbMusiciList.ForeColor = System.Drawing.Color.WhiteSmoke;
-            this.cmbMusiciList.FormattingEnabled = true;
-            this.cmbMusiciList.IntegralHeight = false;
-            this.cmbMusiciList.ItemHeight = 20;
-            this.cmbMusiciList.Location = new System.Drawing.Point(6, 105);
-            this.cmbMusiciList.MaxDropDownItems = 10;
-            this.cmbMusiciList.Name = "cmbMusiciList";
-            this.cmbMusiciList.Size = new System.Drawing.Size(187, 28);
-            this.cmbMusiciList.TabIndex = 36;
-            this.cmbMusiciList.SelectedIndexChanged += new System.EventHandler(this.cmbMusiciList_SelectedIndexChanged);
+            this.cmbMusicList.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(10)))), ((int)(((byte)(10)))), ((int)(((byte)(10)))));
+            this.cmbMusicList.DropDownHeight = 200;
+            this.cmbMusicList.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbMusicList.DropDownWidth = 900;
+            this.cmbMusicList.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.cmbMusicList.Font = new System.Drawing.Font("Meiryo UI", 16F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
+            this.cmbMusicList.ForeColor = System.Drawing.Color.WhiteSmoke;
+            this.cmbMusicList.FormattingEnabled = true;
+            this.cmbMusicList.IntegralHeight = false;
+            this.cmbMusicList.ItemHeight = 20;
+            this.cmbMusicList.Location = new System.Drawing.Point(6, 105);
+            this.cmbMusicList.MaxDropDownItems = 10;
+            this.cmbMusicList.Name = "cmbMusicList";
+            this.cmbMusicList.Size = new System.Drawing.Size(187, 28);
+            this.cmbMusicList.TabIndex = 36;
+            this.cmbMusicList.SelectedIndexChanged += new System.EventHandler(this.cmbMusicList_SelectedIndexChanged);
             // 
             // btnWebBack
             // 
@@ -952,7 +952,7 @@ namespace ダンおにスコア視覚化
         private System.Windows.Forms.Label lblMaxScore;
         private System.Windows.Forms.Button btnNavigateNanido;
         private System.Windows.Forms.Button btnNavigateGoogle;
-        private System.Windows.Forms.ComboBox cmbMusiciList;
+        private System.Windows.Forms.ComboBox cmbMusicList;
         private System.Windows.Forms.TextBox txtCurrentUrl;
         private System.Windows.Forms.Label label19;
         private System.Windows.Forms.Button btnCopyUrl;

@@ -27,7 +27,7 @@ namespace ダンおにスコア視覚化
 
         string g_selected_difficulty = "";
         string g_selecteddif_notes_count = "0+0";
-        bool g_selecteddif_frzStartjdge = false; //フリーズアロー始点採用の有無
+        bool g_selecteddif_frzStartjdg = false; //フリーズアロー始点採用の有無
         int g_selecteddif_totalframe;            //プレイ中のdosごとの総フレーム数集計用
         int g_selecteddif_highscore;
         string g_selecteddif_highscore_detail = "--";
@@ -129,7 +129,7 @@ namespace ダンおにスコア視覚化
             // by any score.
             g_selecteddif_totalframe = -1;
             g_selecteddif_notes_count = "0+0";
-            g_selecteddif_frzStartjdge = false;
+            g_selecteddif_frzStartjdg = false;
             g_selecteddif_highscore = -1;
             g_selecteddif_highscore_detail = "--";
             g_selecteddif_highscore_updatedate = "0000-00-00";
@@ -240,7 +240,7 @@ namespace ダンおにスコア視覚化
         //XMLの情報の一覧を左上のムービーファイルコンボボックスにアイテムを追加する
         void listUpTitle_URL()
         {
-            cmbMusiciList.Items.Clear();
+            cmbMusicList.Items.Clear();
 
             // Titles and URLs are enumerated separately and matched by position. Every content
             // element needs exactly one of each, in the same order.
@@ -257,7 +257,7 @@ namespace ダンおにスコア視覚化
             i = 0;
             foreach (string item in _title)
             {
-                cmbMusiciList.Items.Add(item);
+                cmbMusicList.Items.Add(item);
                 g_xml_my_title[i] = item;
                 i++;
             }
@@ -266,7 +266,7 @@ namespace ダンおにスコア視覚化
             {
                 // Each combo item reads "title -^v- url", and the selection handler splits on that
                 // separator to get the URL back. A title containing it would shift the split.
-                cmbMusiciList.Items[i] += " -^v- " + item;
+                cmbMusicList.Items[i] += " -^v- " + item;
                 g_xml_my_url[i] = item;
                 i++;
             }
@@ -487,7 +487,7 @@ namespace ダンおにスコア視覚化
 
                         g_selecteddif_totalframe = Convert.ToInt32(g_xml_my_musiclength[temp_index]);
                         g_selecteddif_notes_count = g_xml_my_notes[temp_index];
-                        g_selecteddif_frzStartjdge = g_xml_my_frzStartjdg[temp_index];
+                        g_selecteddif_frzStartjdg = g_xml_my_frzStartjdg[temp_index];
                         g_selecteddif_highscore_detail = g_xml_my_highscore_detail[temp_index];
                         g_selecteddif_highscore_updatedate = g_xml_my_highscore_updatedate[temp_index];
                         if (g_xml_my_highscore[temp_index] == "Unplayed")
@@ -590,7 +590,7 @@ namespace ダンおにスコア視覚化
 
                         //MaxScoreを設定
                         string[] temp_notes = g_selecteddif_notes_count.Split(new char[] { '+' });
-                        if (g_selecteddif_frzStartjdge == false)
+                        if (g_selecteddif_frzStartjdg == false)
                         {
                             // The max score gives every normal note and every freeze 2 points.
                             // With notes "300+20" this is (300 + 20) × 2 = 640.
@@ -645,14 +645,14 @@ namespace ダンおにスコア視覚化
                                 highscore_shift_watched_index++;
                             }
                         }
-                        catch (Exception radd)
+                        catch (Exception catch1)
                         {
                             highscore_shift_watched_index--;
                             currentscore_highscore = g_selecteddif_highscoreshift[highscore_shift_watched_index, 1];
                             lblHighScoreTarget.Text = currentscore_highscore.ToString();
                             Console.WriteLine("currentscore_highscore:" + currentscore_highscore.ToString());
-                            Console.WriteLine(radd.Message + "\r\n" + radd.StackTrace + "\r\n");
-                            txtLog.AppendText(radd.Message + "\r\n" + radd.StackTrace + "\r\n");
+                            Console.WriteLine(catch1.Message + "\r\n" + catch1.StackTrace + "\r\n");
+                            txtLog.AppendText(catch1.Message + "\r\n" + catch1.StackTrace + "\r\n");
                             trg_highscoretransition_overflow = true;
                         }
                     }
@@ -701,7 +701,7 @@ namespace ダンおにスコア視覚化
                         }
                         string[] temp_notes = g_selecteddif_notes_count.Split(new char[] { '+' });
                         double temp_maxscore = (Convert.ToInt32(temp_notes[0]) + Convert.ToInt32(temp_notes[1])) * 2;
-                        if (g_selecteddif_frzStartjdge == false)
+                        if (g_selecteddif_frzStartjdg == false)
                         {
                             temp_maxscore = (Convert.ToInt32(temp_notes[0]) + Convert.ToInt32(temp_notes[1])) * 2;
                         }
@@ -719,8 +719,8 @@ namespace ダンおにスコア視覚化
                         // so far, Kita and Ikunai included. With 90 set and 115 judgments that is
                         // 0.9 × 2 × 115 = 207, so a current score of 220 shows 13 ahead. A
                         // negative difference is shown in red with its minus sign removed.
-                        double temp_score_targetsocore = ((double)numericUpDown1.Value * 0.01) * 2 * (result_Ii_int + result_Shakin_int + result_Matari_int + result_Shobon_int + result_Uwan_int + result_Kita_int + result_Ikunai_int) - 0;
-                        double temp_target_result = Math.Floor(g_currentscore - temp_score_targetsocore);
+                        double temp_score_targetscore = ((double)numericUpDown1.Value * 0.01) * 2 * (result_Ii_int + result_Shakin_int + result_Matari_int + result_Shobon_int + result_Uwan_int + result_Kita_int + result_Ikunai_int) - 0;
+                        double temp_target_result = Math.Floor(g_currentscore - temp_score_targetscore);
                         if (temp_target_result >= 0)
                         {
                             lblVsTarget.ForeColor = Color.WhiteSmoke;
@@ -812,7 +812,7 @@ namespace ダンおにスコア視覚化
                         }
 
                         ////↓：残念ゲージを表示
-                        double temp_target_result_rate = Math.Round(100 * temp_score_targetsocore / temp_maxscore, 2, MidpointRounding.AwayFromZero);
+                        double temp_target_result_rate = Math.Round(100 * temp_score_targetscore / temp_maxscore, 2, MidpointRounding.AwayFromZero);
                         Graphics temp_g_bar_target = Graphics.FromImage(picBar_target.Image);
                         SolidBrush temp_sb_target = new SolidBrush(Color.FromArgb(72, 0, 0));
                         int temp_currentgraph_height_target = (int)Math.Floor(temp_target_result_rate * 5);
@@ -1635,9 +1635,9 @@ namespace ダンおにスコア視覚化
         }
 
         //コンボボックスに登録されているURLに移動する
-        void cmbMusiciList_SelectedIndexChanged(object sender, EventArgs e)
+        void cmbMusicList_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string[] split_url = cmbMusiciList.SelectedItem.ToString().Split(new string[] { " -^v- " }, StringSplitOptions.None);
+            string[] split_url = cmbMusicList.SelectedItem.ToString().Split(new string[] { " -^v- " }, StringSplitOptions.None);
             txtUrl.Text = split_url[1];
             btnOpenlink.PerformClick();
         }

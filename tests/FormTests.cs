@@ -57,8 +57,8 @@ namespace ScoreVisualizer.Tests
             string second = Pages.Serve("/saved.html", "<html><body>saved</body></html>");
             using (var app = new App(mydata: "<danoni>" + Content(1, "One", "http://127.0.0.1:9/one") + Content(2, "Two", second) + "</danoni>"))
             {
-                Assert.Equal(new[] { "One -^v- http://127.0.0.1:9/one", "Two -^v- " + second }, app.Ui(() => app.Get<ComboBox>("cmbMusiciList").Items.Cast<string>().ToArray()));
-                app.Navigated(second, () => app.Ui(() => app.Get<ComboBox>("cmbMusiciList").SelectedIndex = 1));
+                Assert.Equal(new[] { "One -^v- http://127.0.0.1:9/one", "Two -^v- " + second }, app.Ui(() => app.Get<ComboBox>("cmbMusicList").Items.Cast<string>().ToArray()));
+                app.Navigated(second, () => app.Ui(() => app.Get<ComboBox>("cmbMusicList").SelectedIndex = 1));
             }
         }
 
@@ -78,7 +78,7 @@ namespace ScoreVisualizer.Tests
                 File.WriteAllText(Path.Combine(app.Folder, "mydata.xml"), "<danoni>" + Content(1, "Added", "http://127.0.0.1:9/added") + "</danoni>");
                 app.Click("btnSearch");
                 Assert.Equal("監視中...", app.Text("btnSearch"));
-                Assert.Equal(new[] { "Added -^v- http://127.0.0.1:9/added" }, app.Ui(() => app.Get<ComboBox>("cmbMusiciList").Items.Cast<string>().ToArray()));
+                Assert.Equal(new[] { "Added -^v- http://127.0.0.1:9/added" }, app.Ui(() => app.Get<ComboBox>("cmbMusicList").Items.Cast<string>().ToArray()));
                 app.Until(() => app.Text("lblTitle") == "NEXT");
             }
         }

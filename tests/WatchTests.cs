@@ -78,7 +78,7 @@ namespace ScoreVisualizer.Tests
                 Assert.Equal(new[] { "7 key / Normal", "6000", "5+2", "false", "Unplayed", "--", "0000-00-00", "Unplayed" }, Values(Section(app, 1, 1)));
                 Assert.Equal(new[] { "7 key / Hard", "5830", "4+1", "false", "Unplayed", "--", "0000-00-00", "Unplayed" }, Values(Section(app, 1, 2)));
                 Assert.Equal(url, app.Text("txtCurrentUrl"));
-                Assert.Contains("Test Song -^v- " + url, app.Ui(() => app.Get<ComboBox>("cmbMusiciList").Items.Cast<string>().ToArray()));
+                Assert.Contains("Test Song -^v- " + url, app.Ui(() => app.Get<ComboBox>("cmbMusicList").Items.Cast<string>().ToArray()));
 
                 Register(app, url + "?scoreId=4");
                 Assert.Single(XElement.Parse(app.Xml("mydata.xml")).Elements("content"));
