@@ -447,7 +447,7 @@ namespace ダンおにスコア視覚化
                     // settings screen is read again.
                     if (result_autoplay != "null" && result_fadein != "null")
                     {
-                        if (result_autoplay.Replace(@"""", "") != "OFF" || result_fadein.Replace(@"""", "") != "0%"){
+                        if (result_autoplay != "OFF" || result_fadein != "0%"){
                             trg_norecord = true;
                         }
                         else {
@@ -514,9 +514,7 @@ namespace ダンおにスコア視覚化
 
                             for (int i = 0; i < temp_highscore_split.Length; i++)
                             {
-                                int temp_move = i % 2;
-                                int temp_result = (int)Math.Floor((decimal)i / 2);
-                                g_selecteddif_highscoreshift[temp_result, temp_move] = Convert.ToInt32(temp_highscore_split[i]);
+                                g_selecteddif_highscoreshift[i / 2, i % 2] = Convert.ToInt32(temp_highscore_split[i]);
                             }
                         }
                         txtMusicFrames.Text = g_selecteddif_totalframe.ToString();
@@ -719,7 +717,7 @@ namespace ダンおにスコア視覚化
                         // so far, Kita and Ikunai included. With 90 set and 115 judgments that is
                         // 0.9 × 2 × 115 = 207, so a current score of 220 shows 13 ahead. A
                         // negative difference is shown in red with its minus sign removed.
-                        double temp_score_targetscore = ((double)numericUpDown1.Value * 0.01) * 2 * (result_Ii_int + result_Shakin_int + result_Matari_int + result_Shobon_int + result_Uwan_int + result_Kita_int + result_Ikunai_int) - 0;
+                        double temp_score_targetscore = ((double)numericUpDown1.Value * 0.01) * 2 * (result_Ii_int + result_Shakin_int + result_Matari_int + result_Shobon_int + result_Uwan_int + result_Kita_int + result_Ikunai_int);
                         double temp_target_result = Math.Floor(g_currentscore - temp_score_targetscore);
                         if (temp_target_result >= 0)
                         {
@@ -740,7 +738,7 @@ namespace ダンおにスコア視覚化
                         SolidBrush temp_sb_hospeed = new SolidBrush(Color.FromArgb(45, 100, 160));
                         // Bar height in pixels is the rate × 5, so 100% fills the 500-pixel-tall
                         // picture boxes. A rate of 34.38 gives floor(171.9) = 171 px.
-                        int temp_currentgraph_height = (int)Math.Floor((double)temp_rate * 5);
+                        int temp_currentgraph_height = (int)Math.Floor(temp_rate * 5);
                         // Only the strip between the last painted top and the new top is filled
                         // each tick, so earlier strips keep the colour they were drawn in. This is
                         // why the bar shows where the run was ahead of the best and where it was
@@ -1555,13 +1553,11 @@ namespace ダンおにスコア視覚化
         {
             //***** URIより直接HTMLを取得
             System.Net.WebRequest WebReq = System.Net.WebRequest.Create(url);
-            string rt_string = "";
             using (var WebRes = WebReq.GetResponse())
             using (var WebResStream = WebRes.GetResponseStream())
             using (var SR = new System.IO.StreamReader(WebResStream, Encoding.UTF8))
             {
-                rt_string = SR.ReadToEnd();
-                return rt_string;
+                return SR.ReadToEnd();
             }
         }
         //数値確認
